@@ -7,7 +7,7 @@ namespace Reports.Data
 {
     public class CreditmemoLine
     {
-        const string sqlGetItemRowsForInvoice = @"select Bilagsnr CreditmemoNo, Nummer ItemNo, Antal Qty, Nettobeløb LineAmount, TransaktionsArt TransactionType from ew$salgskreditnotalinje l where l.bilagsnr = @creditmemoNo and l.[type] = 2";
+        const string sqlGetItemRowsForCreditmemo = @"select Bilagsnr CreditmemoNo, Nummer ItemNo, Antal Qty, Nettobeløb LineAmount, TransaktionsArt TransactionType from ew$salgskreditnotalinje l where l.bilagsnr = @creditmemoNo and l.[type] = 2";
 
         public string CreditmemoNo { get; set; }
         public string ItemNo { get; set; }
@@ -19,7 +19,7 @@ namespace Reports.Data
         {
             using (var cnn = Connection.DB)
             {
-                return cnn.Query<CreditmemoLine>(sqlGetItemRowsForInvoice, new { creditmemoNo }).ToList();
+                return cnn.Query<CreditmemoLine>(sqlGetItemRowsForCreditmemo, new { creditmemoNo }).ToList();
             }
         }
     }
